@@ -67,7 +67,7 @@ public class GameTests {
 		Tap(220, 30);
 		string file = Directory.GetFiles(Application.persistentDataPath, "*.png").Single();
 		Assert.Contains(GUI.drawn, d => d.StartsWith("Label") && d.Contains(Path.GetFileName(file)));
-		Assert.Contains(GUI.drawn, d => File.ReadAllLines(file).Contains(d));
+		Assert.Equal(GUI.drawn, File.ReadAllLines(file));
 		Frame(6.9f);
 		Assert.Equal(3, Drawn("Label"));
 		Frame(0.1f);
