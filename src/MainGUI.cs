@@ -49,9 +49,9 @@ public class MainGUI : MonoBehaviour{
 		
 		Margin = 5;
 		Margin2X = (Margin * 2);
-		// Screen.height / 3 is integer division before the float cast, so a 1280 px height gives
-		// 426, then y = 421 and height = 416.
-		SecondaryMenuRect = new Rect( Margin , (float)(Screen.height / 3)  - Margin , Screen.width - Margin2X , (((float)(Screen.height / 3)) - Margin2X) );
+		// Screen.height / 3 is integer division, so a 1280 px height gives 426, then y = 421 and
+		// height = 416.
+		SecondaryMenuRect = new Rect( Margin , (Screen.height / 3)  - Margin , Screen.width - Margin2X , ((Screen.height / 3) - Margin2X) );
 		MainMenuRect = new Rect( Margin , Margin , (Screen.width - Margin2X) , (Screen.height - Margin2X) );
 		ButtonsWidth = 54;
 		ButtonsHeight = 54;
@@ -70,7 +70,7 @@ public class MainGUI : MonoBehaviour{
 		
 		// 159/255 gives a mid grey, used for labels and restored after the colored confirm and
 		// cancel buttons.
-		TextColor = new Color((((float)(159.0)) / 255f), (((float)(159.0)) / 255f), (((float)(159.0)) / 255f), 1);
+		TextColor = new Color((159f / 255f), (159f / 255f), (159f / 255f), 1);
 	}
 	
 	public virtual void Update (
