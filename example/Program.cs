@@ -23,11 +23,11 @@ public static class Program {
 		Frame(scene, 0.02f);
 		string line;
 		while (!Application.hasQuit && (line = Console.ReadLine()) != null) {
-			string[] w = line.Split(' ');
+			string[] words = line.Split(' ');
 			float deltaTime = 0.02f;
-			if (w[0] == "tap") GUI.tap = new Vector2(float.Parse(w[1]), float.Parse(w[2]));
-			else if (w[0] == "key") Input.key = Enum.Parse<KeyCode>(w[1]);
-			else if (w[0] == "wait") deltaTime = float.Parse(w[1]);
+			if (words[0] == "tap") GUI.tap = new Vector2(float.Parse(words[1]), float.Parse(words[2]));
+			else if (words[0] == "key") Input.key = Enum.Parse<KeyCode>(words[1]);
+			else if (words[0] == "wait") deltaTime = float.Parse(words[1]);
 			Frame(scene, deltaTime);
 		}
 	}

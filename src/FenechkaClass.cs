@@ -24,7 +24,7 @@ public class FenechkaClass : MonoBehaviour{
 	/// <summary>
 	/// palette index being added or changed, and its old value
 	/// </summary>
-	public int EditColor;
+	public int EditColorIndex;
 	public Color OldColor;
 
 	public MainGUI Gui;
@@ -56,12 +56,12 @@ public class FenechkaClass : MonoBehaviour{
 
 	public virtual void CancelColorAdd (
 	){
-		Colors.RemoveAt(EditColor);
+		Colors.RemoveAt(EditColorIndex);
 	}
 
 	public virtual void CancelColorChange (
 	){
-		Colors[EditColor] = OldColor;
+		Colors[EditColorIndex] = OldColor;
 	}
 
 	public virtual void OnGUI (
@@ -80,31 +80,31 @@ public class FenechkaClass : MonoBehaviour{
 				GUI.Box(new Rect(area.x + x * size, area.y + y * size, size, size), string.Empty);
 			}
 		}
-		Rect b = new Rect(area.x, rowY, Gui.ButtonsWidth, Gui.ButtonsHeight);
+		Rect button = new Rect(area.x, rowY, Gui.ButtonsWidth, Gui.ButtonsHeight);
 		if (state == 1) {
 			// a palette colour opens its change (state 3), "+" adds one (state 2)
 			for (int i = 0; i < Colors.Count; i++) {
 				GUI.color = Colors[i];
-				if (GUI.Button(b, string.Empty)) {
-					EditColor = i;
+				if (GUI.Button(button, string.Empty)) {
+					EditColorIndex = i;
 					OldColor = Colors[i];
 					SendMessage("SetProgramState", 3);
 				}
-				b.x += b.width + Gui.Margin2X;
+				button.x += button.width + Gui.Margin2X;
 			}
 			GUI.color = Color.white;
-			if (GUI.Button(b, "+")) {
-				EditColor = Colors.Count;
+			if (GUI.Button(button, "+")) {
+				EditColorIndex = Colors.Count;
 				Colors.Add(Color.white);
 				SendMessage("SetProgramState", 2);
 			}
 		} else {
 			foreach (Color c in Presets) {
 				GUI.color = c;
-				if (GUI.Button(b, string.Empty)) {
-					Colors[EditColor] = c;
+				if (GUI.Button(button, string.Empty)) {
+					Colors[EditColorIndex] = c;
 				}
-				b.x += b.width + Gui.Margin2X;
+				button.x += button.width + Gui.Margin2X;
 			}
 		}
 		GUI.color = Color.white;

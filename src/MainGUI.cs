@@ -90,24 +90,24 @@ public class MainGUI : MonoBehaviour{
 			// Content height is fixed at 2000 px and width leaves 40 px for the always-shown
 			// vertical scrollbar.
 			scrollPosition = GUI.BeginScrollView( new Rect(0,0,Screen.width,Screen.height),scrollPosition, new Rect(0, 0, (Screen.width - 40), 2000), false, true);
-			int Btom = 50;
-			Rect mRect = new Rect(Btom, Btom, ButtonsBigSize, ButtonsBigSize);
+			int storeButtonsOffset = 50;
+			Rect mRect = new Rect(storeButtonsOffset, storeButtonsOffset, ButtonsBigSize, ButtonsBigSize);
 			if (GUI.Button(mRect, string.Empty, guiFen.customStyles[3])) {
 				Application.OpenURL("https://play.google.com/store/apps/developer?id=ExampleStudio");
 			}
-			mRect.x = Btom;
+			mRect.x = storeButtonsOffset;
 			// Each store button sits ButtonsBigSize + Margin2X below the previous one: 50, 160,
 			// 270, 380, then the confirm button at 490.
 			mRect.y = (mRect.y + (ButtonsBigSize + Margin2X));
 			if (GUI.Button(mRect, string.Empty, guiFen.customStyles[5])) {
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.fenechka");
 			}
-			mRect.x = Btom;
+			mRect.x = storeButtonsOffset;
 			mRect.y = (mRect.y + (ButtonsBigSize + Margin2X));
 			if (GUI.Button(mRect, string.Empty, guiFen.customStyles[4])) {
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.normalpattern");
 			}
-			mRect.x = Btom;
+			mRect.x = storeButtonsOffset;
 			mRect.y = (mRect.y + (ButtonsBigSize + Margin2X));
 			if (GUI.Button(mRect, string.Empty, guiFen.customStyles[6])) {
 				Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.alphapattern");
